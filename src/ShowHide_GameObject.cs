@@ -48,12 +48,10 @@ public class ShowHide_GameObject : MonoBehaviour
 
         if (LeftBtnCol.activeSelf == true)
         {
-        // A button is only retinted when its own active state matches the check, so otherwise it
-        // keeps its previous tint.
         LeftBtnCol.GetComponent<Image>().color = new Vector4(255f, 255f, 255f, 0.2f);
 
         }
-        if (RightBtnCol.activeSelf == false)
+        if (RightBtnCol.activeSelf == true)
         {
         RightBtnCol.GetComponent<Image>().color = new Vector4(255f, 255f, 255f, 1f);
 
@@ -82,7 +80,7 @@ public class ShowHide_GameObject : MonoBehaviour
         colBombRight.SetActive(true);
 
         }
-        if (LeftBtnCol.activeSelf == false)
+        if (LeftBtnCol.activeSelf == true)
         {
         LeftBtnCol.GetComponent<Image>().color = new Vector4(255f, 255f, 255f, 1f);
 

@@ -129,7 +129,7 @@ namespace UnityEngine
         static List<KeyValuePair<float, Action>> pending = new List<KeyValuePair<float, Action>>();
         static float clock;
 
-        public static void NewScene() { scene.Clear(); destroyed.Clear(); started.Clear(); pending.Clear(); }
+        public static void NewScene() { scene.Clear(); destroyed.Clear(); started.Clear(); pending.Clear(); clock = 0; }
 
         // Plays one frame of the given length, with the touches that the player makes in it.
         public static void PlayFrame(float seconds, params Touch[] touches)

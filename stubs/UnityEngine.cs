@@ -30,7 +30,7 @@ namespace UnityEngine
     {
         internal List<Component> components = new List<Component>();
         public string tag = "Untagged";
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
 
         public GameObject(string name)
         {

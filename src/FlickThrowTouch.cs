@@ -60,6 +60,7 @@ public class FlickThrowTouch : MonoBehaviour
 				StartTouch = StartTouch + addTouch;
 
 				GainSpeed = true;
+				FlickTimer = 1f;
 
 				stickanim.Play("stickToDisplayAnim");
 
@@ -127,8 +128,9 @@ public class FlickThrowTouch : MonoBehaviour
 		BallSpeed = BallVelocity * 25;
 		// Scales by -0.7, flipping the sign. For example, 1.011 × 25 ≈ 25.3 becomes ≈ -17.7.
 		BallSpeed = BallSpeed - (BallSpeed * 1.7f);
-		// Caps the magnitude at MaxBallSpeed. The sign stays negative.
-		if (BallSpeed <= -MaxBallSpeed)
+		// Caps the magnitude at MaxBallSpeed, also for a hold that takes FlickTimer to 90 or past it,
+		// where the division above gives no speed or a positive one. The sign stays negative.
+		if (BallSpeed <= -MaxBallSpeed || FlickTimer >= FlickerLength)
 		{
 			BallSpeed = -MaxBallSpeed;
 		}

@@ -43,13 +43,21 @@ public class PlayTests
         Assert.Contains("Camera: plays click", Scene.Log.ToString());
         Assert.Equal(new Vector3(1, 0, 0), flick.target.transform.position);
 
-        flick.MaxBallSpeed = 10f;
         Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Began, position = new Vector2(5, 0) });
         Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Ended, position = new Vector2(5, 40) });
         Assert.Equal(1, flick.spawnPos_ball.transform.childCount);
+        // The short swipe's hold does not add to the next throw's.
+        Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Began, position = new Vector2(1, -100) });
+        Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Ended, position = new Vector2(1, 0) });
+        Assert.Equal(2, Count("Ball(Clone): force " + angle * speed));
+        flick.MaxBallSpeed = 10f;
         Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Began, position = new Vector2(1, -100) });
         Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Ended, position = new Vector2(1, 0) });
         Assert.Contains("Ball(Clone): force " + angle * -10f, Scene.Log.ToString());
+        // A hold of 5 s takes the timer past 90: still thrown forward at the cap.
+        Engine.PlayFrame(5f, new Touch { phase = TouchPhase.Began, position = new Vector2(1, -100) });
+        Engine.PlayFrame(0.1f, new Touch { phase = TouchPhase.Ended, position = new Vector2(1, 0) });
+        Assert.Equal(2, Count("Ball(Clone): force " + angle * -10f));
     }
 
     [Fact]

@@ -7,14 +7,14 @@ public class RecycleOnDelay : MonoBehaviour
      public float seconds;
 
 
-    // Start is called before the first frame update
-    void Start()
+    // OnEnable is called each time the object is enabled, also when the pool spawns it again
+    void OnEnable()
     {
         StartCoroutine(Example());
     }
 
    /// <summary>
-   /// Waits once for `seconds` of scaled time, then recycles this object.
+   /// Waits for `seconds` of scaled time, then recycles this object.
    /// </summary>
    IEnumerator Example()
     {

@@ -140,6 +140,7 @@ namespace UnityEngine
             List<Component> live = scene.Where(obj => obj.activeInHierarchy).SelectMany(obj => obj.components).ToList();
             List<Component> fresh = live.Where(started.Add).ToList();
             foreach (Component component in fresh) component.Call("Awake", null);
+            foreach (Component component in fresh) component.Call("OnEnable", null);
             foreach (Component component in fresh) component.Call("Start", null);
             foreach (Component component in live) component.Call("Update", null);
             foreach (Component component in live) component.Call("FixedUpdate", null);

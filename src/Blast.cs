@@ -47,8 +47,8 @@ public class Blast : MonoBehaviour
             scoreCount++;
 
             Destroy(col.gameObject);
-            GameObject newFood= Instantiate(explosionObj,transform.position,transform.rotation) ;
-            newFood.transform.SetParent(fatakeContainer.transform);
+            GameObject newExplosionObj= Instantiate(explosionObj,transform.position,transform.rotation) ;
+            newExplosionObj.transform.SetParent(fatakeContainer.transform);
             GetComponent<AudioSource>().PlayOneShot(Cick1);
             GameObject newShatterObj= Instantiate(shatterObj,transform.position,transform.rotation) ;
             newShatterObj.transform.SetParent(fatakeContainer.transform);

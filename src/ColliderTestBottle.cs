@@ -21,7 +21,7 @@ public class ColliderTestBottle : MonoBehaviour
             // Like NowExplode, except the spawned broken piece is left at the scene root instead
             // of under BottlePosContain.
             col.gameObject.SetActive(false);
-            GameObject newFood= Instantiate(destroyedVersion,transform.position,transform.rotation) ;
+            Instantiate(destroyedVersion,transform.position,transform.rotation) ;
            GetComponent<AudioSource>().PlayOneShot(Cick1);
         }
     }

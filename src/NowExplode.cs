@@ -21,8 +21,8 @@ public class NowExplode : MonoBehaviour
         if(col.transform.tag == "Bottle")
         {
             col.gameObject.SetActive(false);
-            GameObject newFood= Instantiate(destroyedVersion,transform.position,transform.rotation) ;
-            newFood.transform.SetParent(BottlePosContain.transform);
+            GameObject newDestroyedVersion= Instantiate(destroyedVersion,transform.position,transform.rotation) ;
+            newDestroyedVersion.transform.SetParent(BottlePosContain.transform);
             GetComponent<AudioSource>().PlayOneShot(Cick1);
         }
     }

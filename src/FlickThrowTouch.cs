@@ -39,7 +39,6 @@ public class FlickThrowTouch : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		Button RRstBtn = RRst.GetComponent<Button>();
 		stickanim = stickObj.GetComponent<Animator>();
 	}
 

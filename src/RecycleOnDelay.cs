@@ -10,13 +10,13 @@ public class RecycleOnDelay : MonoBehaviour
     // OnEnable is called each time the object is enabled, also when the pool spawns it again
     void OnEnable()
     {
-        StartCoroutine(Example());
+        StartCoroutine(RecycleAfterDelay());
     }
 
    /// <summary>
    /// Waits for `seconds` of scaled time, then recycles this object.
    /// </summary>
-   IEnumerator Example()
+   IEnumerator RecycleAfterDelay()
     {
         yield return new WaitForSeconds(seconds);
         this.gameObject.Recycle();

@@ -11,7 +11,7 @@ public class TouchControl : MonoBehaviour
 	public GameObject trash;
 
 	public Transform Container;
-	private float CamSpeedDown = 0.5f;
+	private float JaalSpeedDown = 0.5f;
 
 	// Update is called once per frame
 	void Update()
@@ -32,7 +32,7 @@ public class TouchControl : MonoBehaviour
 				{   
 					// Each finger lift cuts 0.5 while above 1. From 10, speed reaches 1 after 18
 					// lifts and then stops dropping.
-					Blast.jaal_speed -=CamSpeedDown;
+					Blast.jaal_speed -=JaalSpeedDown;
 				}
                 
 				print(CameraMove.cam_speed);

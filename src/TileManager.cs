@@ -73,9 +73,9 @@ public class TileManager : MonoBehaviour
         spawnZB= spawnZB+tileLenghtB+i;
 
          i=Random.Range(-5,-15); //for clean spawn
-        GameObject hio = Instantiate(tileBombLT[1]);
-        hio.transform.SetParent(transform);
-        hio.transform.position= Vector3.forward*spawnZB2; //so that it spawns in the respected pos
+        GameObject goB2 = Instantiate(tileBombLT[1]);
+        goB2.transform.SetParent(transform);
+        goB2.transform.position= Vector3.forward*spawnZB2; //so that it spawns in the respected pos
         // This row uses spawnZB2, the same cursor as SpawnTileBomb2. Calling both interleaves
         // their bombs along one line.
         spawnZB2= spawnZB2+tileLenghtB2+i;
@@ -84,9 +84,9 @@ public class TileManager : MonoBehaviour
      private void SpawnTileBomb2(int prefabIndex = -1)
     {   
          i=Random.Range(-5,-15); //for clean spawn
-        GameObject hio2 = Instantiate(tileBombRT[0]);
-        hio2.transform.SetParent(transform);
-        hio2.transform.position= Vector3.forward*spawnZB2; //so that it spawns in the respected pos
+        GameObject goB2 = Instantiate(tileBombRT[0]);
+        goB2.transform.SetParent(transform);
+        goB2.transform.position= Vector3.forward*spawnZB2; //so that it spawns in the respected pos
         spawnZB2= spawnZB2+tileLenghtB2+i;
    
     }
